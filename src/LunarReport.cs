@@ -3,17 +3,139 @@ using System.IO;
 using System.Net.Mail;
 using System.Windows.Forms;
 using System.Net;
+using System.Xml;
+using System.Xml.Serialization;
 
 namespace LunarReport
 {
     public partial class ObservationsEditor : System.Windows.Forms.Form
     {
+        public ObservationsEditor()
+        {
+            InitializeComponent();
+            DisplayReport(false, false);
+        }
+
+        /// <summary>
+        /// Shows OccMain. The report list is always refreshed. ShowHeader also fills the header
+        /// fields, and ShowLists the sites, names and events lists.
+        /// </summary>
+        internal void DisplayReport(bool ShowHeader, bool ShowLists)
+        {
+            if (ShowHeader)
+            {
+                UpdatingData = true;
+                txtPlace.Text = LunarObservations.OccMain.Place;
+                txtAddress.Text = LunarObservations.OccMain.Address;
+                txtEmail.Text = LunarObservations.OccMain.EMail;
+                txtMessage.Text = LunarObservations.OccMain.Message;
+                txtRepresentative.Text = LunarObservations.OccMain.Representative;
+                txtReported.Text = LunarObservations.OccMain.Reported;
+                UpdatingData = false;
+            }
+            if (ShowLists)
+            {
+                lstNames.Items.Clear();
+                lstNames.Items.AddRange(LunarObservations.OccMain.Observers.ToArray());
+                lstEvents.Items.Clear();
+                lstEvents.Items.AddRange(LunarObservations.OccMain.Events.ToArray());
+                // This refreshes the report list as well.
+                DisplaySitesInEditor(0);
+                return;
+            }
+            lstReport.Items.Clear();
+            lstReport.Items.AddRange(LunarObservations.OccMain.ReportLines().ToArray());
+        }
+
+        /// <summary>
+        /// Fills the sites list, selects the site at Selected (kept in range), and refreshes the
+        /// report list.
+        /// </summary>
+        internal void DisplaySitesInEditor(int Selected)
+        {
+            lstSites.Items.Clear();
+            lstSites.Items.AddRange(LunarObservations.OccMain.Telescopes.ToArray());
+            if (Selected >= lstSites.Items.Count) Selected = lstSites.Items.Count - 1;
+            lstSites.SelectedIndex = Selected;
+            DisplayReport(false, false);
+        }
+
+        /// <summary>
+        /// Asks whether unsaved edits are to be saved. Returns true when the editor must stay
+        /// open: Cancel, or a save that was not made.
+        /// </summary>
+        internal bool UnsavedDataNeedsToBeSaved()
+        {
+            if (!EditsNotSaved) return false;
+            DialogResult Answer = MessageBox.Show("The report has edits that have not been saved.\r\n\r\nDo you want to save them?",
+                "Unsaved edits", MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question);
+            if (Answer == DialogResult.No) return false;
+            if (Answer == DialogResult.Yes) SaveReport();
+            return EditsNotSaved;
+        }
+
+        private const string ReportFileFilter = "Occultation reports (*.xml)|*.xml|All files (*.*)|*.*";
+
+        private void openToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            OpenFileDialog Dialog = new OpenFileDialog();
+            Dialog.Filter = ReportFileFilter;
+            if (Dialog.ShowDialog() == DialogResult.OK)
+                OpenReport(Dialog.FileName);
+        }
+
+        internal void OpenReport(string FileName)
+        {
+            try
+            {
+                using (FileStream Stream = File.OpenRead(FileName))
+                    LunarObservations.OccMain = (OccultationReport)new XmlSerializer(typeof(OccultationReport)).Deserialize(Stream);
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(FileName + " is not an occultation report\r\n\r\n" + ex.Message, "Open failed",
+                    MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                return;
+            }
+            LunarObservations.CurrentSourceFile = FileName;
+            EditsNotSaved = false;
+            DisplayReport(true, true);
+        }
+
+        private void saveToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            SaveReport();
+        }
+
+        /// <summary>
+        /// Writes OccMain to CurrentSourceFile, asking for a name when there is none. Line ends are
+        /// written as entities so that the message keeps them.
+        /// </summary>
+        internal void SaveReport()
+        {
+            if (LunarObservations.CurrentSourceFile == "")
+            {
+                SaveFileDialog Dialog = new SaveFileDialog();
+                Dialog.Filter = ReportFileFilter;
+                if (Dialog.ShowDialog() != DialogResult.OK)
+                    return;
+                LunarObservations.CurrentSourceFile = Dialog.FileName;
+            }
+            XmlWriterSettings Format = new XmlWriterSettings();
+            Format.Indent = true;
+            Format.NewLineHandling = NewLineHandling.Entitize;
+            using (XmlWriter Writer = XmlWriter.Create(LunarObservations.CurrentSourceFile, Format))
+                new XmlSerializer(typeof(OccultationReport)).Serialize(Writer, LunarObservations.OccMain);
+            EditsNotSaved = false;
+        }
+
         private void cmdMoveSiteDown_Click(object sender, System.EventArgs e)
         {
             int i = lstSites.SelectedIndex;
             if (i < 0)
                 return;
             LunarObservations.OccMain.MoveSiteDown(i);
+            EditsNotSaved = true;
 
             DisplaySitesInEditor(i + 1);
 
@@ -151,6 +273,7 @@ namespace LunarReport
                 return;
             lblCharsLeft.Text = (50 - txtPlace.Text.TrimEnd().Length).ToString();
             LunarObservations.OccMain.Place = txtPlace.Text.Trim();
+            EditsNotSaved = true;
 
         }
 
@@ -161,6 +284,7 @@ namespace LunarReport
             if (UpdatingData)
                 return;
             LunarObservations.OccMain.Address = txtAddress.Text;
+            EditsNotSaved = true;
 
         }
 
@@ -169,6 +293,7 @@ namespace LunarReport
             if (UpdatingData)
                 return;
             LunarObservations.OccMain.EMail = txtEmail.Text;
+            EditsNotSaved = true;
 
         }
 
@@ -177,6 +302,7 @@ namespace LunarReport
             if (UpdatingData)
                 return;
             LunarObservations.OccMain.Message = txtMessage.Text.Replace("\r\n\r\n", "\r\n");
+            EditsNotSaved = true;
 
         }
 
@@ -186,6 +312,7 @@ namespace LunarReport
             if (UpdatingData)
                 return;
             LunarObservations.OccMain.Representative = txtRepresentative.Text;
+            EditsNotSaved = true;
         }
 
         private void txtReported_TextChanged(object sender, System.EventArgs e)
@@ -193,6 +320,7 @@ namespace LunarReport
             if (UpdatingData)
                 return;
             LunarObservations.OccMain.Reported = txtReported.Text;
+            EditsNotSaved = true;
         }
 
         private void grpHeader_Leave(object sender, System.EventArgs e)
