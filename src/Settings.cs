@@ -1,4 +1,3 @@
-using System.ComponentModel;
 using System.Configuration;
 using System.Windows.Forms;
 
