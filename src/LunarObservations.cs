@@ -661,7 +661,7 @@ namespace LunarReport
                 else if (LunarObservations.OccMain.Events[K].StarCat == "R")
                 {
                     if (LunarObservations.OccMain.Events[K].StarNumber < 0 |
-                        LunarObservations.OccMain.Events[K].StarNumber > 3537) StrError
+                        LunarObservations.OccMain.Events[K].StarNumber > 3539) StrError
                         += ", ZC(" + LunarObservations.OccMain.Events[K].StarNumber.ToString() + ")";
                 }
                 else if (LunarObservations.OccMain.Events[K].StarCat == "S")
