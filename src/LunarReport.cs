@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.IO.Compression;
 using System.Net.Mail;
 using System.Windows.Forms;
 using System.Net;
@@ -424,6 +425,24 @@ namespace LunarReport
 
                     if (CancelFlag)
                         break;
+                }
+
+                // An archive is kept in the application folder and unpacked to its final destination:
+                // a zip's files into that folder, a gzip's content into that file.
+                if (!CancelFlag & (unzip | gunzip))
+                {
+                    outputStream.Close();
+                    if (unzip)
+                    {
+                        Directory.CreateDirectory(FinalDestination);
+                        using (ZipArchive Archive = ZipFile.OpenRead(S))
+                            foreach (ZipArchiveEntry Entry in Archive.Entries)
+                                if (Entry.Name != "") Entry.ExtractToFile(Path.Combine(FinalDestination, Entry.Name), true);
+                    }
+                    else
+                        using (GZipStream Unzipped = new GZipStream(File.OpenRead(S), CompressionMode.Decompress))
+                        using (FileStream Output = File.Create(FinalDestination))
+                            Unzipped.CopyTo(Output);
                 }
 
                 success = true;

@@ -1,4 +1,5 @@
 using System.IO;
+using System.IO.Compression;
 using System.Net;
 using System.Net.Sockets;
 using System.Text;
@@ -16,8 +17,8 @@ public class EmailTests
         LunarObservations.AppPath = Folder;
     }
 
-    [Fact]
-    public void Download_fetches_the_address_file_from_the_server_set()
+    /// <summary>Answers one request on a free local port, with Body when Name is asked for; returns the address.</summary>
+    static string ServeOnce(string Name, byte[] Body)
     {
         TcpListener FreePort = new TcpListener(IPAddress.Loopback, 0);
         FreePort.Start();
@@ -29,16 +30,45 @@ public class EmailTests
         Task.Run(() =>
         {
             HttpListenerContext Request = Server.GetContext();
-            byte[] Body = Encoding.ASCII.GetBytes(Request.Request.Url.AbsolutePath == "/EmailAddresses.txt" ? "reports@example.org\n" : "");
-            Request.Response.OutputStream.Write(Body, 0, Body.Length);
+            byte[] Answer = Request.Request.Url.AbsolutePath == Name ? Body : new byte[0];
+            Request.Response.ContentLength64 = Answer.Length;
+            Request.Response.KeepAlive = false;
+            Request.Response.OutputStream.Write(Answer, 0, Answer.Length);
             Request.Response.Close();
+            Server.Stop();
         });
-        LunarReport.Properties.Settings.Default.EmailAddressServer = Url;
+        return Url;
+    }
+
+    [Fact]
+    public void Download_fetches_the_address_file_from_the_server_set()
+    {
+        LunarReport.Properties.Settings.Default.EmailAddressServer = ServeOnce("/EmailAddresses.txt", Encoding.ASCII.GetBytes("reports@example.org\n"));
 
         using (EditorTests.CloseMessageBoxes())
             Assert.True(Emails.GetCurrentAddresses());
-        Server.Stop();
         Assert.Equal("reports@example.org\n", File.ReadAllText(Path.Combine(Folder, "EmailAddresses.txt")));
+    }
+
+    [Fact]
+    public void Download_unpacks_a_zip_into_its_folder_and_a_gzip_into_its_file()
+    {
+        MemoryStream Zip = new MemoryStream();
+        using (ZipArchive Archive = new ZipArchive(Zip, ZipArchiveMode.Create, true))
+        using (StreamWriter Writer = new StreamWriter(Archive.CreateEntry("lists/Zipped.txt").Open()))
+            Writer.Write("zipped");
+        MemoryStream Gzip = new MemoryStream();
+        using (GZipStream Packer = new GZipStream(Gzip, CompressionMode.Compress, true))
+            Packer.Write(Encoding.ASCII.GetBytes("gzipped"), 0, 7);
+        string Target = Path.Combine(Folder, "Unpacked");
+
+        using (EditorTests.CloseMessageBoxes())
+        {
+            Assert.True(HttpDownloader.DownloadHTTP(ServeOnce("/Lists.zip", Zip.ToArray()), "Lists.zip", Target, true, false));
+            Assert.True(HttpDownloader.DownloadHTTP(ServeOnce("/List.gz", Gzip.ToArray()), "List.gz", Target + ".txt", false, true));
+        }
+        Assert.Equal("zipped", File.ReadAllText(Path.Combine(Target, "Zipped.txt")));
+        Assert.Equal("gzipped", File.ReadAllText(Target + ".txt"));
     }
 
     [Fact]
