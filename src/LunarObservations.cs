@@ -211,42 +211,46 @@ namespace LunarReport
         // to coordinates in the given datum to get coordinates in the WGS84 datum.
         {
             double f, EarthRadius, X, Y, Z;
-            double q, rhosm, DATx, DATy, DATz;
-            double Latitude2, e2;
+            double MeridianRadius, LatitudeShift_metres;
+            double RadiusDifference, OneMinusFlattening, SinCosLatitude;
+            double Eccentricity;
             string DatumName;
 
             GetDatumParameters(DatumFlag, out X, out Y, out Z, out f, out EarthRadius, out DatumName);
 
-            Latitude2 = Latitude;
-
-            double da_m, r2;
-            // The WGS84 flattening (1/298.257223563) minus the datum flattening. DATx below is the
-            // difference in equatorial radius in the same sense.
-            da_m = 0.0033528106647474805 - f;
-            // e2 is the first eccentricity e, not e squared, which is why e2*e2 appears below.
-            e2 = Math.Sqrt(2.0 * f - f * f);
+            double FlatteningDifference, PrimeVerticalRadius;
+            // The WGS84 flattening (1/298.257223563) minus the datum flattening. RadiusDifference
+            // below is the difference in equatorial radius in the same sense.
+            FlatteningDifference = 0.0033528106647474805 - f;
+            // The first eccentricity e, not e squared, so it is multiplied by itself below.
+            Eccentricity = Math.Sqrt(2.0 * f - f * f);
 
 
-            DATx = 6378137 - EarthRadius;
-            DATy = 1 - f;
-            DATz = Math.Sin(Latitude2) * Math.Cos(Latitude2);
-            // q is the meridian radius of curvature M = a(1-e²)/(1-e²sin²φ)^1.5. r2 is the
+            RadiusDifference = 6378137 - EarthRadius;
+            OneMinusFlattening = 1 - f;
+            SinCosLatitude = Math.Sin(Latitude) * Math.Cos(Latitude);
+            // MeridianRadius is M = a(1-e²)/(1-e²sin²φ)^1.5. PrimeVerticalRadius is the
             // prime-vertical radius N = a/(1-e²sin²φ)^0.5.
-            q = EarthRadius * (1.0 - e2 * e2);
-            q = q / Math.Pow(1.0 - e2 * Math.Sin(Latitude2) * e2 * Math.Sin(Latitude2), 1.5);
-            r2 = EarthRadius / Math.Pow(1.0 - e2 * Math.Sin(Latitude2) * e2 * Math.Sin(Latitude2), 0.5);
+            MeridianRadius = EarthRadius * (1.0 - Eccentricity * Eccentricity);
+            MeridianRadius = MeridianRadius
+                / Math.Pow(1.0 - Eccentricity * Math.Sin(Latitude) * Eccentricity * Math.Sin(Latitude), 1.5);
+            PrimeVerticalRadius = EarthRadius
+                / Math.Pow(1.0 - Eccentricity * Math.Sin(Latitude) * Eccentricity * Math.Sin(Latitude), 0.5);
             // Standard Molodensky latitude shift numerator: the shift of the datum origin
             // projected onto the north direction, plus the terms for the change in ellipsoid size
             // and flattening.
-            rhosm = (-X * Math.Sin(Latitude2) * Math.Cos(Longitude)
-                - Y * Math.Sin(Latitude2) * Math.Sin(Longitude) + Z * Math.Cos(Latitude2)
-                + DATx * r2 * e2 * e2 * DATz / EarthRadius + da_m * (q / DATy + r2 * DATy) * DATz);
+            LatitudeShift_metres = (-X * Math.Sin(Latitude) * Math.Cos(Longitude)
+                - Y * Math.Sin(Latitude) * Math.Sin(Longitude) + Z * Math.Cos(Latitude)
+                + RadiusDifference * PrimeVerticalRadius * Eccentricity * Eccentricity * SinCosLatitude / EarthRadius
+                + FlatteningDifference * (MeridianRadius / OneMinusFlattening + PrimeVerticalRadius * OneMinusFlattening)
+                * SinCosLatitude);
             // Dividing by (M + h) turns metres into radians of latitude. Dividing by 0.0000048481
             // converts radians to arcseconds.
-            DLatitude_arcsec = rhosm / (q + Altitude_metres) / (0.0000048481);       // 1 arcsec in radians
+            DLatitude_arcsec = LatitudeShift_metres / (MeridianRadius + Altitude_metres)
+                / (0.0000048481);       // 1 arcsec in radians
 
             DLongitude_arcsec = (-X * Math.Sin(Longitude) + Y * Math.Cos(Longitude))
-                / (r2 + Altitude_metres) / Math.Cos(Latitude)
+                / (PrimeVerticalRadius + Altitude_metres) / Math.Cos(Latitude)
                 / (0.0000048481);       // 1 arcsec in radians
 
         }
