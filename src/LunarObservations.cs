@@ -74,7 +74,7 @@ namespace LunarReport
         {
             double[] Round = new double[] { 0.5, 0.05, 0.005, 0.0005, 0.00005 };
             string Dstr;
-            double Sec= 0.0;
+            double WholeMinutes = 0.0;
 
             // Widths outside 2 to 4 fall back to 4. DecimalLength is only capped above, so a
             // negative value would index outside Round and throw.
@@ -93,8 +93,8 @@ namespace LunarReport
             Minutes = (Degree2 - Degrees) * 60.0;
             if (!MinutesOnly)
             {
-                Sec = Math.Floor(Minutes);
-                Seconds = (Minutes - Sec) * 60.0 - Round[DecimalLength];
+                WholeMinutes = Math.Floor(Minutes);
+                Seconds = (Minutes - WholeMinutes) * 60.0 - Round[DecimalLength];
             }
             else Seconds = Minutes - Round[DecimalLength] + 0.0000000001;
 
@@ -104,7 +104,7 @@ namespace LunarReport
             // on negative angles.
             if (Degree < 0) Dstr = Dstr.Remove(0, 1).Insert(0, "-");
 
-            if (!MinutesOnly) Dstr += String.Format("{0,3:F0}", Sec);
+            if (!MinutesOnly) Dstr += String.Format("{0,3:F0}", WholeMinutes);
 
             switch (DecimalLength)
             {
