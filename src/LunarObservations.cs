@@ -25,7 +25,7 @@ namespace LunarReport
             double D2;
             double JD;
 
-            D2 = 12.0 * (Convert.ToDouble(Year) + 4800) + Month - 3.0;
+            D2 = 12.0 * (Year + 4800) + Month - 3.0;
             // D2 counts months from March of year -4800, so January and February fall at the end
             // of the previous year and the leap day is the last day of its year. The floor of
             // (2*(D2 mod 12)+7+365*D2)/12 gives the days before the first of the month.
@@ -159,7 +159,7 @@ namespace LunarReport
             // Converts a word or multiword string so that initial letters are capitalized. For example "AUSTRALIAN SQUARE"
             // becomes "Australian Square", and "M°CARTHY-SMITH" becomes "M°Carthy-Smith".
         {
-            int IX, Start;
+            int IX;
             int Length = X.Length;
             if (Length < 1) return "";
             string X2, T;
@@ -727,10 +727,9 @@ namespace LunarReport
                 if (LunarObservations.OccMain.Events[K].Temperature < -30 |
                     LunarObservations.OccMain.Events[K].Temperature > 50)
                        StrError += ", Temp(" + LunarObservations.OccMain.Events[K].Temperature.ToString() + ")";
-                // A second recording method needs a first one. The value is turned into a string
-                // so this works whatever the field type.
-                if (LunarObservations.OccMain.Events[K].MethodRecording1.ToString() == " " &
-                    LunarObservations.OccMain.Events[K].MethodRecording2.ToString() != " ")
+                // A second recording method needs a first one.
+                if (LunarObservations.OccMain.Events[K].MethodRecording1 == " " &
+                    LunarObservations.OccMain.Events[K].MethodRecording2 != " ")
                     StrError += ", First (left) MethodBox empty";
 
 

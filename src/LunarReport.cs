@@ -394,7 +394,6 @@ namespace LunarReport
                 httpRequest.Method = "GET";
 
                 httpResponse = (HttpWebResponse)httpRequest.GetResponse();
-                double DownloadSize = httpResponse.ContentLength;
 
                 httpStream = httpResponse.GetResponseStream();
 
@@ -414,11 +413,9 @@ namespace LunarReport
                 byte[] buffer = new byte[4096];
                 int bytesRead = 0;
 
-                double WriteSize = 0;
-                while ((bytesRead = httpStream.Read(buffer, 0, 4096)) > 0)
+                while ((bytesRead = httpStream.Read(buffer, 0, buffer.Length)) > 0)
                 {
                     outputStream.Write(buffer, 0, bytesRead);
-                    WriteSize = outputStream.Length;
 
                     // if the download wasn't canceled, continue and check for any events that need to be processed
                    Application.DoEvents();
