@@ -379,7 +379,7 @@ namespace LunarReport
             System.IO.Stream httpStream = null;
             System.IO.Stream outputStream = null;
 
-            string S;
+            string DownloadFile;
             string httpFile;
             bool success = false;
 
@@ -398,16 +398,16 @@ namespace LunarReport
                 httpStream = httpResponse.GetResponseStream();
 
                 if (unzip | gunzip)
-                    S = LunarObservations.AppPath + "\\" + FileName;
+                    DownloadFile = LunarObservations.AppPath + "\\" + FileName;
                 else
-                    S = FinalDestination;
+                    DownloadFile = FinalDestination;
 
                 // remove any existing file from disk
-                if (File.Exists(S))
-                    File.Delete(S);
+                if (File.Exists(DownloadFile))
+                    File.Delete(DownloadFile);
 
                 // start the downloading
-                outputStream = File.OpenWrite(S);
+                outputStream = File.OpenWrite(DownloadFile);
                 CancelFlag = false;
 
                 byte[] buffer = new byte[4096];
@@ -432,12 +432,12 @@ namespace LunarReport
                     if (unzip)
                     {
                         Directory.CreateDirectory(FinalDestination);
-                        using (ZipArchive Archive = ZipFile.OpenRead(S))
+                        using (ZipArchive Archive = ZipFile.OpenRead(DownloadFile))
                             foreach (ZipArchiveEntry Entry in Archive.Entries)
                                 if (Entry.Name != "") Entry.ExtractToFile(Path.Combine(FinalDestination, Entry.Name), true);
                     }
                     else
-                        using (GZipStream Unzipped = new GZipStream(File.OpenRead(S), CompressionMode.Decompress))
+                        using (GZipStream Unzipped = new GZipStream(File.OpenRead(DownloadFile), CompressionMode.Decompress))
                         using (FileStream Output = File.Create(FinalDestination))
                             Unzipped.CopyTo(Output);
                 }
